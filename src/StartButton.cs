@@ -1,0 +1,12 @@
+using UnityEngine;
+
+//Loads the main game (Level index 1)
+public class StartButton : Button {
+	/// <summary>
+	/// Scene index 1 must be the game scene in the build settings.
+	/// </summary>
+	protected override void OnMouseDown() {
+		base.OnMouseDown ();
+		Application.LoadLevel (1);
+	}
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+// Interacts with the UI and upgrades the player
+public class UpgradeSpeedButton : Button {
+	public GameObject controllerObject;
+	protected Player playerScript;
+	
+	/// <summary>
+	/// Skips the base click sound and calls the upgrade directly; playerScript is never used.
+	/// </summary>
+	protected override void OnMouseDown() {
+		controllerObject.GetComponent<Player>().UpgradeSpeed(); // call the function
+	}
+}
