@@ -90,27 +90,27 @@ public class BackgroundScript : MonoBehaviour
         Vector3 sandPos = sandFront.transform.position;
         if(sandPos.x < playerLeft){
             sandList.RemoveAt(0);
-            // After removal five tiles remain, so the front tile jumps 51.2 units to sit just
+            // The front tile jumps the strip's width, 6 × 10.24 = 61.44 units, to sit just
             // behind the last one.
-            sandFront.transform.Translate(sandList.Count * 10.24f, 0, 0);
+            sandFront.transform.Translate(pieces * 10.24f, 0, 0);
             sandList.Add(sandFront);
         }
         Vector3 hillPos = hillFront.transform.position;
         if(hillPos.x < playerLeft){
             hillList.RemoveAt(0);
-            hillFront.transform.Translate(hillList.Count * 10.24f, 0, 0);
+            hillFront.transform.Translate(pieces * 10.24f, 0, 0);
             hillList.Add(hillFront);
         }
         Vector3 cloudPos = cloudFront.transform.position;
         if(cloudPos.x < playerLeft){
             cloudsList.RemoveAt(0);
-            cloudFront.transform.Translate(cloudsList.Count * 10.24f, 0, 0);
+            cloudFront.transform.Translate(pieces * 10.24f, 0, 0);
             cloudsList.Add(cloudFront);
         }
         Vector3 skyPos = skyFront.transform.position;
         if(skyPos.x < playerLeft){
             skyList.RemoveAt(0);
-            skyFront.transform.Translate(skyList.Count * 10.24f, 0, 0);
+            skyFront.transform.Translate(pieces * 10.24f, 0, 0);
             skyList.Add(skyFront);
         }
 
@@ -119,28 +119,28 @@ public class BackgroundScript : MonoBehaviour
             // left-to-right order.
             sandList.Reverse();
             sandList.RemoveAt(0);
-            sandBack.transform.Translate(-sandList.Count * 10.24f, 0, 0);
+            sandBack.transform.Translate(-pieces * 10.24f, 0, 0);
             sandList.Add(sandBack);
             sandList.Reverse();
         }
         if(hillBack.transform.position.x > playerRight){
             hillList.Reverse();
             hillList.RemoveAt(0);
-            hillBack.transform.Translate(-hillList.Count * 10.24f, 0, 0);
+            hillBack.transform.Translate(-pieces * 10.24f, 0, 0);
             hillList.Add(hillBack);
             hillList.Reverse();
         }
         if(cloudBack.transform.position.x > playerRight){
             cloudsList.Reverse();
             cloudsList.RemoveAt(0);
-            cloudBack.transform.Translate(-cloudsList.Count * 10.24f, 0, 0);
+            cloudBack.transform.Translate(-pieces * 10.24f, 0, 0);
             cloudsList.Add(cloudBack);
             cloudsList.Reverse();
         }
         if(skyBack.transform.position.x > playerRight){
             skyList.Reverse();
             skyList.RemoveAt(0);
-            skyBack.transform.Translate(-skyList.Count * 10.24f, 0, 0);
+            skyBack.transform.Translate(-pieces * 10.24f, 0, 0);
             skyList.Add(skyBack);
             skyList.Reverse();
         }

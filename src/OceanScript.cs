@@ -86,26 +86,26 @@ public class OceanScript : MonoBehaviour
         Vector3 frontPos = frontFront.transform.position;
         if(frontPos.x < playerLeft){
             frontOceanList.RemoveAt(0);
-            // Moves the front tile 5 × 10.24 = 51.2 units to follow the current last tile.
-            frontFront.transform.Translate(frontOceanList.Count * 10.24f, 0, 0);
+            // Moves the front tile the strip's width, 6 × 10.24 = 61.44 units, to follow the last tile.
+            frontFront.transform.Translate(pieces * 10.24f, 0, 0);
             frontOceanList.Add(frontFront);
         }
         Vector3 backPos = backFront.transform.position;
         if(backPos.x < playerLeft){
             backOceanList.RemoveAt(0);
-            backFront.transform.Translate(backOceanList.Count * 10.24f, 0, 0);
+            backFront.transform.Translate(pieces * 10.24f, 0, 0);
             backOceanList.Add(backFront);
         }
         Vector3 oceanPos = oceanFront.transform.position;
         if(oceanPos.x < playerLeft){
             oceanList.RemoveAt(0);
-            oceanFront.transform.Translate(oceanList.Count * 10.24f, 0, 0);
+            oceanFront.transform.Translate(pieces * 10.24f, 0, 0);
             oceanList.Add(oceanFront);
         }
         Vector3 floorPos = floorFront.transform.position;
         if(floorPos.x < playerLeft){
             oceanFloorList.RemoveAt(0);
-            floorFront.transform.Translate(oceanFloorList.Count * 10.24f, 0, 0);
+            floorFront.transform.Translate(pieces * 10.24f, 0, 0);
             oceanFloorList.Add(floorFront);
         }
 
@@ -114,28 +114,28 @@ public class OceanScript : MonoBehaviour
             // left-to-right order.
             frontOceanList.Reverse();
             frontOceanList.RemoveAt(0);
-            frontBack.transform.Translate(-frontOceanList.Count * 10.24f, 0, 0);
+            frontBack.transform.Translate(-pieces * 10.24f, 0, 0);
             frontOceanList.Add(frontBack);
             frontOceanList.Reverse();
         }
         if(backBack.transform.position.x > playerRight){
             backOceanList.Reverse();
             backOceanList.RemoveAt(0);
-            backBack.transform.Translate(-backOceanList.Count * 10.24f, 0, 0);
+            backBack.transform.Translate(-pieces * 10.24f, 0, 0);
             backOceanList.Add(backBack);
             backOceanList.Reverse();
         }
         if(oceanBack.transform.position.x > playerRight){
             oceanList.Reverse();
             oceanList.RemoveAt(0);
-            oceanBack.transform.Translate(-oceanList.Count * 10.24f, 0, 0);
+            oceanBack.transform.Translate(-pieces * 10.24f, 0, 0);
             oceanList.Add(oceanBack);
             oceanList.Reverse();
         }
         if(floorBack.transform.position.x > playerRight){
             oceanFloorList.Reverse();
             oceanFloorList.RemoveAt(0);
-            floorBack.transform.Translate(-oceanFloorList.Count * 10.24f, 0, 0);
+            floorBack.transform.Translate(-pieces * 10.24f, 0, 0);
             oceanFloorList.Add(floorBack);
             oceanFloorList.Reverse();
         }
