@@ -25,6 +25,7 @@ public class Raft : Enemy
             Vector3 cowboyDrownedPos = new Vector3(transform.position.x, transform.position.y - 4, transform.position.z);
             Instantiate(cowboyDrowned, cowboyDrownedPos, Quaternion.identity);
         }
+        FireBullets();
         
         
     }

@@ -7,6 +7,8 @@ public class StartButton : Button {
 	/// </summary>
 	protected override void OnMouseDown() {
 		base.OnMouseDown ();
+		// A loss leaves time nearly stopped, and the time scale outlives level loads.
+		Time.timeScale = 1;
 		Application.LoadLevel (1);
 	}
 }

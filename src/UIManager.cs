@@ -74,9 +74,8 @@ public class UIManager : MonoBehaviour {
 		GameObject.Find ("XP NUM Text").GetComponent<TextMesh>().renderer.sortingLayerID = 3;
 		GameObject.Find ("XP NUM Text").GetComponent<TextMesh>().renderer.sortingOrder = 2;
 		Vector3 newXPBarSize = GameObject.Find ("XP Bar Fill").transform.localScale;
-		// If both values are integers this divides with truncation, so the fill is 0 until exp
-		// reaches the amount needed, for example 49/50 gives 0.
-		newXPBarSize.x = playerScript.playerExp / playerScript.playerExpNeededtoLevel;
+		// Divides as floats, so 49 of 50 exp gives a fill of 0.98.
+		newXPBarSize.x = (float)playerScript.playerExp / playerScript.playerExpNeededtoLevel;
 		GameObject.Find ("XP Bar Fill").transform.localScale = newXPBarSize;
 		
 		// The banner shows only while at least one upgrade point is unspent.
