@@ -56,7 +56,8 @@ public static class Example
         }
     }
 
-    static void Frames(int count, params KeyCode[] keys)
+    /// <summary>That many frames with the keys held.</summary>
+    public static void Frames(int count, params KeyCode[] keys)
     {
         for (int i = 0; i < count; i++)
             Engine.Frame(keys);

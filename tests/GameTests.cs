@@ -17,11 +17,7 @@ public class GameTests
     static List<GameObject> Named(string name) => Engine.sceneObjects.Where(o => o.activeInHierarchy && o.name == name).ToList();
     static float Signed(float angle) => angle > 180 ? angle - 360 : angle;
 
-    static void Frames(int count, params KeyCode[] keys)
-    {
-        for (int i = 0; i < count; i++)
-            Engine.Frame(keys);
-    }
+    static void Frames(int count, params KeyCode[] keys) => Example.Frames(count, keys);
 
     static void Click(string name)
     {
