@@ -28,11 +28,10 @@ public class PlayerUpgrades : Player
 
         }
         
-        if(playerScript.playerUpgradeHealth >= 1){
+        if(playerScript.playerUpgradeHealth >= 1 && playerScript.playerMaxHealth != (playerScript.playerUpgradeHealth + 1) * 100){
             // One upgrade gives 200 max health, two give 300.
             playerScript.playerMaxHealth = (playerScript.playerUpgradeHealth + 1) * 100;
-            // Refills health every frame, so hunger damage has no lasting effect once health is
-            // upgraded.
+            // Refills health only when an upgrade raises the maximum, so later damage sticks.
             playerScript.playerCurHealth = playerScript.playerMaxHealth;
         }
         if(playerScript.playerUpgradeSize >= 1){

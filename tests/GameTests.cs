@@ -233,6 +233,9 @@ public class GameTests
         Assert.Equal(0.0003f, Player.playerAccelRate, 6);
         Assert.Equal(200, Player.playerMaxHealth);
         Assert.Equal(200, Player.playerCurHealth);
+        Player.playerCurHealth = 150;
+        Engine.Frame();
+        Assert.Equal(150, Player.playerCurHealth);
         Assert.Equal(2 / 1.5f, Boat.localScale.x, 4);
         Assert.Equal(0.045f, Player.playerHungerDegrade, 4);
         Assert.All(panels, panel => Assert.Equal(1, UnlockedBars(panel)));
