@@ -87,7 +87,7 @@ public class PlayerMovement : Player
             
             playerTiltCurVeloc = Mathf.Clamp(playerTiltCurVeloc, -playerTiltMaxVeloc, playerTiltMaxVeloc);
         }
-        if(Input.GetKeyUp(KeyCode.W) || Input.GetKeyUp(KeyCode.D)){
+        if(Input.GetKeyUp(KeyCode.A) || Input.GetKeyUp(KeyCode.D)){
             playerTiltCurAccel = 0;
         }
     }
